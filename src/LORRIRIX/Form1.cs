@@ -1,0 +1,876 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using CustomButton;
+using PortSIP;
+
+namespace LORRIRIX
+{
+    public partial class Form1 : Form
+    {
+        void BindNumberDetails()
+        {
+            string post_data = "username=" + Uri.EscapeDataString(this.TextBoxUserName.Text) + "&password=" + Uri.EscapeDataString(this.TextBoxPassword.Text) + "&scrt=YOUR_API_SECRET";
+            byte[] bytes = Encoding.ASCII.GetBytes(post_data);
+            try
+            {
+                var request = (HttpWebRequest)WebRequest.Create("http://www.voice-portal.example/ios_gs/get_balance");
+                request.Method = "POST";
+                request.ContentLength = bytes.Length;
+                request.ContentType = "application/x-www-form-urlencoded";
+                try
+                {
+                    Stream stm = request.GetRequestStream();
+                    stm.Write(bytes, 0, bytes.Length);
+                    stm.Close();
+                    WebResponse wresp = request.GetResponse();
+                    Stream recievestream = wresp.GetResponseStream();
+                    StreamReader readstream = new StreamReader(recievestream);
+                    string responce = readstream.ReadToEnd();
+                    wresp.Close();
+                    if (!responce.Contains("html"))
+                    {
+                        string[] responceArr = responce.Split('#');
+                        if (responceArr.Length > 3)
+                        {
+                            this.lbl_name.Invoke(new MethodInvoker(delegate
+                            {
+                                this.UserDisplayName = responceArr[3];
+                                if (this.UserDisplayName.Length > 20)
+                                {
+                                    this.UserDisplayName = this.UserDisplayName.Substring(0, 20);
+                                }
+                                this.lbl_name.Text = responceArr[3] + " (" + this.TextBoxUserName.Text + ")";
+                            }));
+                            this.lnk_recharge.Invoke(new MethodInvoker(delegate
+                            {
+                                this.lnk_recharge.Text = responceArr[0];
+                            }));
+                            this.lnk_renew.Invoke(new MethodInvoker(delegate
+                            {
+                                if (responceArr[1] == "1")
+                                {
+                                    this.lnk_renew.ForeColor = Color.Red;
+                                }
+                                this.lnk_renew.Text = responceArr[2];
+                            }));
+                        }
+                    }
+                }
+                catch (System.Exception)
+                {
+                    this.lnk_recharge.Invoke(new MethodInvoker(delegate
+                    {
+                        this.lnk_recharge.Text = "N/A";
+                    }));
+                    this.lnk_renew.Invoke(new MethodInvoker(delegate
+                    {
+                        this.lnk_renew.Text = "N/A";
+                    }));
+                    this.lbl_name.Invoke(new MethodInvoker(delegate
+                    {
+                        this.lbl_name.Text = this.TextBoxUserName.Text.Trim();
+                    }));
+                }
+            }
+            catch (System.Exception)
+            {
+                this.lnk_recharge.Invoke(new MethodInvoker(delegate
+                {
+                    this.lnk_recharge.Text = "N/A";
+                }));
+                this.lnk_renew.Invoke(new MethodInvoker(delegate
+                {
+                    this.lnk_renew.Text = "N/A";
+                }));
+                this.lbl_name.Invoke(new MethodInvoker(delegate
+                {
+                    this.lbl_name.Text = this.TextBoxUserName.Text.Trim();
+                }));
+            }
+        }
+
+        void BindHistoryGrid()
+        {
+            this.gdHistory.Invoke(new MethodInvoker(delegate
+            {
+                this.gdHistory.Columns.Clear();
+                DataGridViewImageColumn ii = new DataGridViewImageColumn();
+                ii.Name = "img";
+                this.gdHistory.Columns.Insert(0, ii);
+                DataSet ds = new DataSet("history");
+                ds.ReadXml(currentHistoryPath);
+                if (ds.Tables[0].Columns.Count > 1)
+                {
+                    gdHistory.DataSource = ds;
+                    gdHistory.DataMember = "history";
+                    gdHistory.Columns["id"].Visible = false;
+                    gdHistory.Columns["number"].Visible = false;
+                    gdHistory.Columns["status"].Visible = false;
+                    gdHistory.Columns["date"].Width = 132;
+                    gdHistory.Columns["date"].DefaultCellStyle.Font = new Font("Tahoma", 8);
+                    gdHistory.Columns["name"].Width = 114;
+                    gdHistory.Columns["name"].DefaultCellStyle.Font = new Font("Verdana", 8);
+                    gdHistory.Columns["img"].Width = 32;
+
+                    DataGridViewImageColumn cbc = new DataGridViewImageColumn();
+                    Image image = Image.FromFile(Application.StartupPath + "\\delete.png");
+                    cbc.Image = image;
+                    gdHistory.Columns.Add(cbc);
+                    cbc.Name = "delete";
+                    gdHistory.Columns["delete"].Width = 25;
+                    btn_DeleteAllHistory.Visible = true;
+                    lbl_NoHistory.Visible = false;
+                }
+                else
+                {
+                    gdHistory.Columns.Clear();
+                    btn_DeleteAllHistory.Visible = false;
+                    lbl_NoHistory.Visible = true;
+                }
+            }));
+        }
+
+        void SaveAccountData()
+        {
+            currentNumberPath = System.IO.Path.Combine(AppData, "LORRIRIX/" + TextBoxUserName.Text.Trim());
+            Directory.CreateDirectory(currentNumberPath);
+            currentHistoryPath = System.IO.Path.Combine(currentNumberPath, "history.xml");
+            currentNumberPath = System.IO.Path.Combine(currentNumberPath, "settings.xml");
+            XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;
+            if (!File.Exists(currentNumberPath))
+            {
+                FileStream objFilestream = new FileStream(currentNumberPath, FileMode.Create);
+                XmlTextWriter objXMLwriter = new XmlTextWriter(objFilestream, Encoding.UTF8);
+                objXMLwriter.WriteStartDocument();
+                objXMLwriter.WriteStartElement("settings");  // Create the root element.
+
+                // login
+                objXMLwriter.WriteStartElement("login");
+
+                objXMLwriter.WriteElementString("userName", ck_remember.Checked == true ? TextBoxUserName.Text.Trim() : "");
+                objXMLwriter.WriteElementString("password", ck_remember.Checked == true ? TextBoxPassword.Text.Trim() : "");
+                objXMLwriter.WriteElementString("transport", "false");
+
+                objXMLwriter.WriteEndElement();
+
+                objXMLwriter.WriteEndElement();   // Close the root element.
+                objXMLwriter.WriteEndDocument();   // Close the document.
+
+                objXMLwriter.Flush();
+                objFilestream.Close();
+
+                objFilestream = new FileStream(currentHistoryPath, FileMode.Create);
+                objXMLwriter = new XmlTextWriter(objFilestream, Encoding.UTF8);
+                objXMLwriter.WriteStartDocument();
+                objXMLwriter.WriteStartElement("calls"); // Create the root element.
+                objXMLwriter.WriteElementString("lastHistoryID", "0");
+                objXMLwriter.WriteEndElement();   // Close the root element.
+                objXMLwriter.WriteEndDocument();   // Close the document.
+
+                objXMLwriter.Flush();
+                objFilestream.Close();
+            }
+            else
+            {
+                xml.Load(currentNumberPath);
+                XmlElement username = xml.SelectSingleNode(string.Format("settings/login/userName")) as XmlElement;
+                if (username != null) { username.InnerText = ck_remember.Checked == true ? TextBoxUserName.Text.Trim() : ""; }
+                XmlElement password = xml.SelectSingleNode(string.Format("settings/login/password")) as XmlElement;
+                if (password != null) { password.InnerText = ck_remember.Checked == true ? TextBoxPassword.Text.Trim() : ""; }
+                XmlElement transport = xml.SelectSingleNode(string.Format("settings/login/transport")) as XmlElement;
+                if (transport != null) { transport.InnerText = ch_TLS.Checked.ToString(); }
+
+                xml.Save(currentNumberPath);
+            }
+            newPath = System.IO.Path.Combine(AppData, "LORRIRIX");
+            Directory.CreateDirectory(newPath);
+            newPath = System.IO.Path.Combine(newPath, "settings.xml");
+
+
+            if (File.Exists(newPath))
+            {
+                xml.Load(newPath);
+                XmlElement defaultusername = xml.SelectSingleNode(string.Format("settings/login/defalitUserName")) as XmlElement;
+                if (defaultusername != null) { defaultusername.InnerText = TextBoxUserName.Text.Trim(); }
+                XmlElement autousername = xml.SelectSingleNode(string.Format("settings/login/autoLoginUserName")) as XmlElement;
+                if (autousername != null)
+                {
+                    if (autousername.InnerText == TextBoxUserName.Text.Trim() && !ck_auto_login.Checked)
+                    {
+                        autousername.InnerText = "";
+                    }
+                    else if (ck_auto_login.Checked)
+                    {
+                        autousername.InnerText = TextBoxUserName.Text.Trim();
+                    }
+                }
+                xml.Save(newPath);
+            }
+        }
+
+        void button_tone(string number)
+        {
+            string path = "";
+            if (number == "")
+            {
+                path = Application.StartupPath + "\\keyboard.wav";
+            }
+            else
+            {
+                path = Application.StartupPath + "\\nr" + number + ".wav";
+            }
+            try
+            {
+                Player.SoundLocation = path;
+                Player.Play();
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, "Error playing sound");
+            }
+        }
+
+        private void TextBoxPhoneNumber_TextChanged(object sender, EventArgs e)
+        {
+            if (TextBoxPhoneNumber.Text != "")
+            {
+                string number = TextBoxPhoneNumber.Text;
+                if (!number.StartsWith("0") && !number.StartsWith("+"))
+                {
+                    if (number.StartsWith("222"))
+                    {
+                        Image image = Image.FromFile(Application.StartupPath + @"\radio-btn.png");
+                        image = resizeImage(image, 35, 22);
+                        if (image != null)
+                        {
+                            this.panel_flag.BackgroundImage = image;
+                        }
+                    }
+                    else
+                    {
+                        Image image = Image.FromFile(Application.StartupPath + @"\GS.png");
+                        image = resizeImage(image, 35, 22);
+                        if (image != null)
+                        {
+                            this.panel_flag.BackgroundImage = image;
+                        }
+                    }
+                }
+                else
+                {
+                    panel_flag.BackgroundImage = null;
+                    if (number.StartsWith("00"))
+                    {
+                        number = number.Remove(0, 2);
+                    }
+                    else if (number.StartsWith("+"))
+                    {
+                        number = number.Remove(0, 1);
+                    }
+                    if ((number.Length > 0) && (File.Exists(xmlCountryPath)))
+                    {
+                        XmlDocument xml = new XmlDocument();
+                        xml.XmlResolver = null;
+                        xml.Load(xmlCountryPath);
+                        bool is_country_found = false;
+                        for (int i = 0; i < CodesList.Count; i++)
+                        {
+                            if (is_country_found)
+                            {
+                                break;
+                            }
+                            string data = CodesList[i].ToString();
+                            int len = data.Length;
+                            if (number.Length >= len)
+                            {
+                                string filterStr = number.Substring(0, len);
+                                if (data == filterStr)
+                                {
+                                    XmlNodeList nodeList = xml.SelectNodes("/array/Country");
+                                    foreach (XmlNode node in nodeList)
+                                    {
+                                        string countryCode = node["code"].InnerText;
+                                        if (countryCode == data)
+                                        {
+                                            Image image = Image.FromFile(Application.StartupPath + @"\" + node["string"].InnerText + ".png");
+                                            image = resizeImage(image, 35, 22);
+                                            if (image != null)
+                                            {
+                                                this.panel_flag.BackgroundImage = image;
+                                                is_country_found = true;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    panel_flag.BackgroundImage = null;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                panel_flag.BackgroundImage = null;
+            }
+        }
+
+        private static Image resizeImage(Image imgToResize, int newWidth, int newHiegth)
+        {
+            int sourceWidth = imgToResize.Width;
+            int sourceHeight = imgToResize.Height;
+            float nPercent = 0;
+            float nPercentW = 0;
+            float nPercentH = 0;
+
+            nPercentW = ((float)newWidth / (float)sourceWidth);
+            nPercentH = ((float)newHiegth / (float)sourceHeight);
+            if (nPercentH < nPercentW)
+            {
+                nPercent = nPercentH;
+            }
+            else
+            {
+                nPercent = nPercentW;
+            }
+
+            int destWidth = (int)(sourceWidth * nPercent);
+            int destHeight = (int)(sourceHeight * nPercent);
+            Bitmap b = new Bitmap(destWidth, destHeight);
+            Graphics g = Graphics.FromImage(b);
+            g.InterpolationMode =
+                System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+
+            g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
+            g.Dispose();
+            return b;
+        }
+
+        private void Button3_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "1";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '1');
+            }
+            button_tone("1");
+            setPhoneNumberFocuse();
+        }
+
+        void setPhoneNumberFocuse()
+        {
+            TextBoxPhoneNumber.Focus();
+            TextBoxPhoneNumber.Select(TextBoxPhoneNumber.Text.Length, 0);
+        }
+
+        private void Button4_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "2";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '2');
+            }
+            button_tone("2");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button5_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "3";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '3');
+
+            }
+            button_tone("3");
+            setPhoneNumberFocuse();
+        }
+        
+        private void Button8_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "4";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '4');
+            }
+            button_tone("4");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button7_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "5";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '5');
+            }
+            button_tone("5");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button6_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "6";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '6');
+            }
+            button_tone("6");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button11_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "7";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '7');
+            }
+            button_tone("7");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button10_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "8";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '8');
+            }
+            button_tone("8");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button9_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "9";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '9');
+            }
+            button_tone("9");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button14_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "*";
+           
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '*');
+            }
+            button_tone("");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button13_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "0";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '0');
+            }
+            button_tone("");
+            setPhoneNumberFocuse();
+        }
+
+        private void Button12_Click(Object sender, EventArgs e)
+        {
+            this.TextBoxPhoneNumber.Text += "#";
+            
+            if (_SIPInited && _CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.sendDtmf(_CallSessions[_CurrentlyLine].getSessionId(), '#');
+            }
+            button_tone("");
+            setPhoneNumberFocuse();
+        }
+
+        private void ButtonDial_Click(Object sender, EventArgs e)
+        {
+            if (!_SIPInited || !_SIPLogined)
+            {
+                return;
+            }
+            UpdateAudioCodecs();
+            if (_core.isAudioCodecEmpty())
+            {
+                InitDefaultAudioCodecs();
+            }
+            bool enableEarlyMedia = true;
+
+            _core.setAudioDeviceId(int.Parse(GetXMLValue("ComboBoxMicrophones")), int.Parse(GetXMLValue("ComboBoxSpeakers")));
+
+            if (!_CallSessions[_CurrentlyLine].getRecvCalState())
+            {
+                if (TextBoxPhoneNumber.Text == "")
+                {
+                    MessageBox.Show("Please enter number to call");
+                    setPhoneNumberFocuse();
+                    return;
+                }
+
+                if (_CallSessions[_CurrentlyLine].getSessionState() || _CallSessions[_CurrentlyLine].getRecvCalState())
+                {
+                    MessageBox.Show("Line is busy now.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+
+                string callNumber = TextBoxPhoneNumber.Text.Replace("+", "00");
+                int sessionId = _core.call(callNumber, enableEarlyMedia);
+                if (sessionId <= 0)
+                {
+                    this.lbl_status_log.Text = "Call failed";
+                    return;
+                }
+                else
+                {
+                    _CallSessions[_CurrentlyLine].setSessionId(sessionId);
+                    _CallSessions[_CurrentlyLine].setSessionState(true);
+
+                    String state = "Calling";
+                    this.lbl_status_log.Text = state + " " + TextBoxPhoneNumber.Text + " ...";
+                    logInHistory("invite", TextBoxPhoneNumber.Text, "");
+                    BindHistoryGrid();
+                }
+            }
+            else
+            {
+                
+                this.Player.Stop();
+
+                _CallSessions[_CurrentlyLine].setRecvCallState(false);
+                _CallSessions[_CurrentlyLine].setSessionState(true);
+
+                if (_core.answerCall(_CallSessions[_CurrentlyLine].getSessionId()))
+                {
+                    String state = "Call established";
+                    this.lbl_status_log.Text = state;
+                    lbl_timer.Visible = true;
+                    lbl_timer.Text = "00:00:00";
+                    timer1.Enabled = true;
+                    timer1.Start();
+                }
+                else
+                {
+                    _CallSessions[_CurrentlyLine].reset();
+
+                    String state = "Answer call failed!";
+                    this.lbl_status_log.Text = state;
+                }
+                logInHistory("incoming", CallerNumberStr, CallerNameStr);
+                BindHistoryGrid();
+            }
+            setPhoneNumberFocuse();
+        }
+
+        private void logInHistory(string status, string number, string name)
+        {
+            if (number == name)
+            {
+                name = "";
+            }
+            if (File.Exists(currentHistoryPath))
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.XmlResolver = null;
+                xml.Load(currentHistoryPath);
+                XmlElement calls = xml.SelectSingleNode(string.Format("calls")) as XmlElement;
+                if (calls != null)
+                {
+                    int lastid = 0;
+                    int id = 0;
+                    XmlElement lastid_el = xml.SelectSingleNode(string.Format("calls/lastHistoryID")) as XmlElement;
+                    if (lastid_el != null) { lastid = int.Parse(lastid_el.InnerText); }
+                    id = lastid + 1;
+                    XmlNode refNode = calls.LastChild;
+                    if (lastid > 0)
+                    {
+                        XmlNode node = xml.SelectSingleNode("/calls/history[@id='" + lastid + "']");
+                        if (node != null)
+                        {
+                            refNode = node;
+                        }
+                        else
+                        {
+                            for (int i = lastid; i >= 0; i--)
+                            {
+                                node = xml.SelectSingleNode("/calls/history[@id='" + i + "']");
+                                if (node != null)
+                                {
+                                    refNode = node;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    lastid_el.InnerText = id.ToString();
+                    XmlElement callNode = xml.CreateElement("history");
+                    XmlAttribute callAttribute = xml.CreateAttribute("id");
+                    callAttribute.Value = id.ToString();
+                    callNode.Attributes.Append(callAttribute);
+                    XmlElement status_el = xml.CreateElement("status");
+                    status_el.InnerText = status;
+                    XmlElement number_el = xml.CreateElement("number");
+                    number_el.InnerText = number;
+                    XmlElement name_el = xml.CreateElement("name");
+                    name_el.InnerText = name + " " + number;
+                    XmlElement date_el = xml.CreateElement("date");
+                    date_el.InnerText = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss tt");
+                    callNode.AppendChild(status_el);
+                    callNode.AppendChild(name_el);
+                    callNode.AppendChild(number_el);
+                    callNode.AppendChild(date_el);
+
+                    if (refNode != null)
+                    {
+                        calls.InsertBefore(callNode, refNode);
+                    }
+                    else
+                    {
+                        calls.AppendChild(callNode);
+                    }
+                }
+
+                xml.Save(currentHistoryPath);
+            }
+        }
+
+
+        private void ButtonHangUp_Click(Object sender, EventArgs e)
+        {
+            if (!_SIPInited || !_SIPLogined)
+            {
+                return;
+            }
+            timer1.Stop();
+
+            Player.Stop();
+            string path = Application.StartupPath + "\\hang-up2.wav";
+            try
+            {
+                Player.SoundLocation = path;
+                Player.Play();
+            }
+            catch (Exception x)
+            {
+                MessageBox.Show(x.Message, "Error playing sound");
+            }
+
+            if (_CallSessions[_CurrentlyLine].getRecvCalState())
+            {
+                String reason = "Busy here";
+                _core.rejectCall(_CallSessions[_CurrentlyLine].getSessionId(), 486, reason);
+                _CallSessions[_CurrentlyLine].reset();
+
+                String state = "Rejected call";
+                this.lbl_status_log.Text = state;
+                logInHistory("incoming", CallerNumberStr, CallerNameStr);
+                BindHistoryGrid();
+                return;
+            }
+            else if (_CallSessions[_CurrentlyLine].getSessionState())
+            {
+                _core.terminateCall(_CallSessions[_CurrentlyLine].getSessionId());
+                _CallSessions[_CurrentlyLine].reset();
+                Player.Stop();
+                String state = "Hang up";
+                this.lbl_status_log.Text = state;
+                is_hold = false;
+                is_mute = false;
+                this.EnabelHold(false);
+                this.EnabelMute(false);
+                Thread t = new Thread(new ThreadStart(BindNumberDetailsThread));
+                // If you mark it as a background thread, it won't keep an exiting process alive.
+                t.IsBackground = true;
+                t.Start();
+            }
+            can_clear = true;
+            setPhoneNumberFocuse();
+        }
+
+        private void ButtonHold_Click(Object sender, EventArgs e)
+        {
+            if (ButtonHold.Enabled)
+            {
+                is_hold = !is_hold;
+                active_inactive_hold();
+                if (is_hold)
+                {
+                    if (!_SIPInited || !_SIPLogined)
+                    {
+                        return;
+                    }
+
+                    if (!_CallSessions[_CurrentlyLine].getSessionState())
+                    {
+                        return;
+                    }
+
+                    if (_CallSessions[_CurrentlyLine].getHoldState())
+                    {
+                        return;
+                    }
+
+                    _core.hold(_CallSessions[_CurrentlyLine].getSessionId());
+                    _CallSessions[_CurrentlyLine].setHoldState(true);
+
+                    String state = "hold";
+                    this.lbl_status_log.Text = state;
+                }
+                else
+                {
+                    if (!_SIPInited || !_SIPLogined)
+                    {
+                        return;
+                    }
+
+                    if (!_CallSessions[_CurrentlyLine].getSessionState())
+                    {
+                        return;
+                    }
+
+                    if (!_CallSessions[_CurrentlyLine].getHoldState())
+                    {
+                        return;
+                    }
+
+                    _core.unHold(_CallSessions[_CurrentlyLine].getSessionId());
+                    _CallSessions[_CurrentlyLine].setHoldState(false);
+
+                    String state = "Un-Hold";
+                    this.lbl_status_log.Text = state;
+                }
+            }
+            setPhoneNumberFocuse();
+        }
+
+        void active_inactive_hold()
+        {
+            if (ButtonHold.Enabled && is_hold)
+            {
+                Image image = Image.FromFile(Application.StartupPath + @"\hold_active.png");
+                this.ButtonHold.BackgroundImage = image;
+            }
+        }
+
+        void active_inactive_mute()
+        {
+            if (ButtonHold.Enabled && is_mute)
+            {
+                Image image = Image.FromFile(Application.StartupPath + @"\mute_active.png");
+                this.but_mute.BackgroundImage = image;
+            }
+        }
+
+        string GetXMLValue(string controlName)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;
+            xml.Load(newPath);
+            string value = "";
+            XmlElement data = xml.SelectSingleNode(string.Format("settings/audio/" + controlName)) as XmlElement;
+            if (data != null) { value = data.InnerText; }
+            return value;
+        }
+
+        private void TrackBarSpeaker_ValueChanged(Object sender, EventArgs e)
+        {
+
+            XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;
+            if (File.Exists(newPath))
+            {
+
+                xml.Load(newPath);
+                XmlElement data = xml.SelectSingleNode(string.Format("settings/audio/TrackBarSpeaker")) as XmlElement;
+                if (data != null) { data.InnerText = this.TrackBarSpeaker.Value.ToString(); }
+                xml.Save(newPath);
+            }
+            _deviceManager.setAudioOutputVolume(int.Parse(GetXMLValue("ComboBoxSpeakers")), this.TrackBarSpeaker.Value);
+
+            setPhoneNumberFocuse();
+        }
+
+        private void TrackBarMicrophone_ValueChanged(Object sender, EventArgs e)
+        {
+
+            XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;
+            if (File.Exists(newPath))
+            {
+
+                xml.Load(newPath);
+                XmlElement data = xml.SelectSingleNode(string.Format("settings/audio/TrackBarMicrophone")) as XmlElement;
+                if (data != null) { data.InnerText = this.TrackBarMicrophone.Value.ToString(); }
+                xml.Save(newPath);
+
+            }
+
+            _deviceManager.setAudioInputVolume(int.Parse(GetXMLValue("ComboBoxMicrophones")), this.TrackBarMicrophone.Value);
+            setPhoneNumberFocuse();
+        }
+
+        private void ButtonSendVideo_Click(Object sender, EventArgs e)
+        {
+            if (!_SIPInited)
+            {
+                return;
+            }
+
+            if (!_CallSessions[_CurrentlyLine].getSessionState())
+            {
+                return;
+            }
+            _core.sendVideoStream(_CallSessions[_CurrentlyLine].getSessionId(), true);
+            
+        }
+
+        private void Button15_Click(Object sender, EventArgs e)
+        {
+            if (!_SIPInited)
+            {
+                return;
+            }
+
+            if (!_CallSessions[_CurrentlyLine].getSessionState())
+            {
+                return;
+            }
+            _core.sendVideoStream(_CallSessions[_CurrentlyLine].getSessionId(), false);
+        }
+
+        private void ComboBoxSpeakers_SelectedIndexChanged(Object sender, EventArgs e)
+        {
+            if (_SIPInited)
+            {
+                _core.setAudioDeviceId(int.Parse(GetXMLValue("ComboBoxMicrophones")), int.Parse(GetXMLValue("ComboBoxSpeakers")));
+            }
+        }
+
+
+    }
+}
