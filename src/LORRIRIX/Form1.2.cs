@@ -104,7 +104,20 @@ namespace LORRIRIX
                 ));
 
             MethodInvoker mi = new MethodInvoker(showCallPanel);
+            this.Invoke(mi);
             this._SIPLogined = true;
+
+            // The sliders start from the saved volumes; the number details are fetched now and
+            // refreshed by the timer.
+            this.Invoke(new MethodInvoker(
+                    delegate()
+                    {
+                        TrackBarSpeaker.Value = int.Parse(GetXMLValue("TrackBarSpeaker"));
+                        TrackBarMicrophone.Value = int.Parse(GetXMLValue("TrackBarMicrophone"));
+                        timer_renew_recharge.Start();
+                        timer_renew_recharge_Tick(null, null);
+                    }
+                ));
 
             // Focus moves to the number box only after the call panel has been made visible.
             this.TextBoxPhoneNumber.Invoke(new MethodInvoker(
@@ -297,7 +310,7 @@ namespace LORRIRIX
                         delegate()
                         {
                             this.panel_tabs.Visible = true;
-                            Image img = Image.FromFile(Application.StartupPath + "\\taps_active_calls.png");
+                            Image img = Image.FromFile(Path.Combine(Application.StartupPath, "taps_active_calls.png"));
                             this.panel_tabs.BackgroundImage = img;
                         }
                     ));
@@ -1113,7 +1126,7 @@ namespace LORRIRIX
                 this.ch_TLS.Visible = true;
                 panel_advance.Height = 109;
 
-                Image img = Image.FromFile(Application.StartupPath + "\\login_settings2.png");
+                Image img = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings2.png"));
                 this.panel_advance.BackgroundImage = img;
             }
             else
@@ -1121,7 +1134,7 @@ namespace LORRIRIX
                 this.ch_TLS.Visible = false;
                 panel_advance.Height = 72;
 
-                Image img = Image.FromFile(Application.StartupPath + "\\login_settings.png");
+                Image img = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings.png"));
                 this.panel_advance.BackgroundImage = img;
             }
         }
@@ -1336,7 +1349,7 @@ namespace LORRIRIX
                 {
                     myCell = this.gdHistory["status", i];
                     myImageCell = (DataGridViewImageCell)this.gdHistory["img", i];
-                    Image img = Image.FromFile(Application.StartupPath + "\\" + myCell.Value + ".png");
+                    Image img = Image.FromFile(Path.Combine(Application.StartupPath, myCell.Value + ".png"));
                     myImageCell.Value = img;
                 }
             }

@@ -106,14 +106,14 @@ namespace LORRIRIX
         {
             // FromFile loads the image from the program folder on every hover and throws if the
             // file is absent.
-            System.Drawing.Image img = System.Drawing.Image.FromFile(Application.StartupPath + "\\delete_num_hover.png");
+            System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "delete_num_hover.png"));
             but_clear.BackgroundImage = img;
             this.Cursor = System.Windows.Forms.Cursors.Hand;
         }
 
         private void but_clear_MouseLeave(object sender, EventArgs e)
         {
-            System.Drawing.Image img = System.Drawing.Image.FromFile(Application.StartupPath + "\\delete_num.png");
+            System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "delete_num.png"));
             but_clear.BackgroundImage = img;
             // Stopping here as well means dragging off the button while it is held stops the
             // deleting.

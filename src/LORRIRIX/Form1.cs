@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -15,6 +16,295 @@ namespace LORRIRIX
 {
     public partial class Form1 : Form
     {
+        private Session[] _CallSessions = new Session[MAX_LINES];
+        private int _CurrentlyLine = LINE_BASE;
+        private System.Media.SoundPlayer Player = new System.Media.SoundPlayer();
+        private string CallerNameStr = "";
+        private string CallerNumberStr = "";
+        private string UserDisplayName = "";
+        private string AppData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+        private string newPath = "";
+        private string currentNumberPath = "";
+        private string currentHistoryPath = "";
+        private string setting_autoLogin = "";
+        private string xmlCountryPath = "";
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            for (int i = 0; i < MAX_LINES; i++)
+            {
+                _CallSessions[i] = new Session();
+            }
+            _core = new PortSIPCore(this);
+            _deviceManager = new PortSIP.DeviceManager();
+            _deviceManager.initialize();
+
+            // The shared settings file, created with the audio dialog's defaults when absent.
+            newPath = System.IO.Path.Combine(AppData, "LORRIRIX");
+            Directory.CreateDirectory(newPath);
+            newPath = System.IO.Path.Combine(newPath, "settings.xml");
+            if (!File.Exists(newPath))
+            {
+                string[] audio = { "checkBoxG729", "true", "checkBoxG723", "true", "checkBoxPCMU", "true", "checkBoxPCMA", "true",
+                    "checkBoxGSM", "true", "CheckBoxG722", "false", "CheckBoxAMRwb", "false", "CheckBoxSpeexWB", "false",
+                    "CheckBoxSpeex", "false", "CheckBoxG7221", "false", "checkBoxILBC", "false", "ComboBoxSpeakers", "0",
+                    "ComboBoxMicrophones", "0", "TrackBarSpeaker", "0", "TrackBarMicrophone", "0", "checkBoxAEC", "true",
+                    "checkBoxAGC", "true", "checkBoxVAD", "false", "checkBoxCNG", "false" };
+                FileStream objFilestream = new FileStream(newPath, FileMode.Create);
+                XmlTextWriter objXMLwriter = new XmlTextWriter(objFilestream, Encoding.UTF8);
+                objXMLwriter.WriteStartDocument();
+                objXMLwriter.WriteStartElement("settings");
+                objXMLwriter.WriteStartElement("login");
+                objXMLwriter.WriteElementString("defalitUserName", "");
+                objXMLwriter.WriteElementString("autoLoginUserName", "");
+                objXMLwriter.WriteEndElement();
+                objXMLwriter.WriteStartElement("audio");
+                for (int i = 0; i < audio.Length; i += 2)
+                {
+                    objXMLwriter.WriteElementString(audio[i], audio[i + 1]);
+                }
+                objXMLwriter.WriteEndElement();
+                objXMLwriter.WriteStartElement("general");
+                objXMLwriter.WriteElementString("minimizeToTray", "false");
+                objXMLwriter.WriteEndElement();
+                objXMLwriter.WriteEndElement();
+                objXMLwriter.WriteEndDocument();
+                objXMLwriter.Flush();
+                objFilestream.Close();
+            }
+
+            // Country codes, longest first, so the first code that prefixes a number is its country.
+            xmlCountryPath = System.IO.Path.Combine(Application.StartupPath, "countries.xml");
+            CodesList = new System.Collections.ArrayList();
+            XmlDocument countries = new XmlDocument();
+            countries.XmlResolver = null;
+            countries.Load(xmlCountryPath);
+            foreach (XmlNode node in countries.SelectNodes("/array/Country"))
+            {
+                CodesList.Add(node["code"].InnerText);
+            }
+            CodesList.Sort(Comparer<string>.Create(delegate(string a, string b) { return b.Length - a.Length; }));
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(newPath);
+            XmlElement defaultusername = xml.SelectSingleNode("settings/login/defalitUserName") as XmlElement;
+            if (defaultusername != null)
+            {
+                TextBoxUserName.Text = defaultusername.InnerText;
+            }
+            if (setting_autoLogin == "yes" && ck_auto_login.Checked)
+            {
+                Button1_Click(null, null);
+            }
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (is_close || !File.Exists(newPath))
+            {
+                return;
+            }
+            XmlDocument xml = new XmlDocument();
+            xml.Load(newPath);
+            XmlElement tray = xml.SelectSingleNode("settings/general/minimizeToTray") as XmlElement;
+            if (tray != null && tray.InnerText == "true")
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+        }
+
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            panel_login_loading.Visible = true;
+            panel_login_loading.BringToFront();
+            _core.initialize(ch_TLS.Checked ? TRANSPORT_TYPE.TRANSPORT_TLS : TRANSPORT_TYPE.TRANSPORT_UDP);
+            _SIPInited = true;
+            _core.setUser(TextBoxUserName.Text.Trim(), TextBoxPassword.Text.Trim(), "sip.voice-portal.example");
+            _core.setAudioDeviceId(int.Parse(GetXMLValue("ComboBoxMicrophones")), int.Parse(GetXMLValue("ComboBoxSpeakers")));
+            _core.registerServer();
+        }
+
+        private void btn_Logout_Click(object sender, EventArgs e)
+        {
+            this.Invoke(new MethodInvoker(
+                    delegate()
+                    {
+                        timer1.Stop();
+                        timer_renew_recharge.Stop();
+                        Player.Stop();
+                        _core.unRegisterServer();
+                        _core.unInitialize();
+                        _SIPInited = false;
+                        _SIPLogined = false;
+                        for (int i = 0; i < MAX_LINES; i++)
+                        {
+                            _CallSessions[i].reset();
+                        }
+                        panel_call.Visible = false;
+                        panel_history.Visible = false;
+                        panel_sms.Visible = false;
+                        panel_tabs.Visible = false;
+                        panel_number_details.Visible = false;
+                        panel_ads.Visible = false;
+                        menuStrip1.Visible = false;
+                        panel_login_loading.Visible = false;
+                        panel_login.Visible = true;
+                    }
+                ));
+        }
+
+        void EnabelHold(bool enable)
+        {
+            this.ButtonHold.Invoke(new MethodInvoker(
+                    delegate()
+                    {
+                        ButtonHold.Enabled = enable;
+                    }
+                ));
+        }
+
+        void EnabelMute(bool enable)
+        {
+            this.but_mute.Invoke(new MethodInvoker(
+                    delegate()
+                    {
+                        but_mute.Enabled = enable;
+                    }
+                ));
+        }
+
+        void showTab(Panel panel, Button tab)
+        {
+            panel_call.Visible = panel == panel_call;
+            panel_history.Visible = panel == panel_history;
+            panel_sms.Visible = panel == panel_sms;
+            btn_Call_Panel.Enabled = tab != btn_Call_Panel;
+            btn_history_panel.Enabled = tab != btn_history_panel;
+            btn_sms_panel.Enabled = tab != btn_sms_panel;
+        }
+
+        void showCallPanel()
+        {
+            showTab(panel_call, btn_Call_Panel);
+            this.panel_tabs.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "taps_active_calls.png"));
+        }
+
+        private void btn_Call_Panel_Click(object sender, EventArgs e)
+        {
+            showCallPanel();
+        }
+
+        private void btn_history_panel_Click(object sender, EventArgs e)
+        {
+            BindHistoryGrid();
+            showTab(panel_history, btn_history_panel);
+        }
+
+        private void btn_sms_panel_Click(object sender, EventArgs e)
+        {
+            webBrowser1.Navigate("http://www.lorririx.example/sms/index/" + Uri.EscapeDataString(TextBoxUserName.Text.Trim()));
+            showTab(panel_sms, btn_sms_panel);
+        }
+
+        private void btn_DeleteAllHistory_Click(object sender, EventArgs e)
+        {
+            DialogResult dr = MessageBox.Show("Are you sure you want to delete all records?", "Delete confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (dr != DialogResult.No)
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><calls><lastHistoryID>0</lastHistoryID></calls>");
+                xml.Save(currentHistoryPath);
+                BindHistoryGrid();
+            }
+        }
+
+        /// <summary>
+        /// When TLS is off for a number with no saved settings, the transport saved by the last
+        /// number that logged in is used: the need for TLS belongs to the network this PC is on.
+        /// </summary>
+        void checkForTLS()
+        {
+            if (File.Exists(currentNumberPath) || !File.Exists(newPath))
+            {
+                return;
+            }
+            XmlDocument xml = new XmlDocument();
+            xml.Load(newPath);
+            XmlElement lastUserName = xml.SelectSingleNode("settings/login/defalitUserName") as XmlElement;
+            if (lastUserName == null || lastUserName.InnerText == "")
+            {
+                return;
+            }
+            string lastNumberPath = Path.Combine(Path.Combine(Path.Combine(AppData, "LORRIRIX"), lastUserName.InnerText), "settings.xml");
+            if (File.Exists(lastNumberPath))
+            {
+                xml.Load(lastNumberPath);
+                XmlElement transport = xml.SelectSingleNode("settings/login/transport") as XmlElement;
+                ch_TLS.Checked = transport != null && transport.InnerText == "True";
+            }
+        }
+
+        /// <summary>
+        /// Puts the codecs and the AEC/AGC/VAD/CNG options saved by the audio settings dialog onto
+        /// the engine.
+        /// </summary>
+        void UpdateAudioCodecs()
+        {
+            string[] codecNames = { "checkBoxG729", "checkBoxG723", "checkBoxPCMU", "checkBoxPCMA", "checkBoxGSM", "CheckBoxG722",
+                "CheckBoxAMRwb", "CheckBoxSpeexWB", "CheckBoxSpeex", "CheckBoxG7221", "checkBoxILBC" };
+            AUDIOCODEC_TYPE[] codecs = { AUDIOCODEC_TYPE.G729, AUDIOCODEC_TYPE.G723, AUDIOCODEC_TYPE.PCMU, AUDIOCODEC_TYPE.PCMA,
+                AUDIOCODEC_TYPE.GSM, AUDIOCODEC_TYPE.G722, AUDIOCODEC_TYPE.AMRWB, AUDIOCODEC_TYPE.SPEEXWB,
+                AUDIOCODEC_TYPE.SPEEX, AUDIOCODEC_TYPE.G7221, AUDIOCODEC_TYPE.ILBC };
+            _core.clearAudioCodec();
+            for (int i = 0; i < codecs.Length; i++)
+            {
+                if (GetXMLValue(codecNames[i]) == "true")
+                {
+                    _core.addAudioCodec(codecs[i]);
+                }
+            }
+            _core.enableAEC(GetXMLValue("checkBoxAEC") == "true");
+            _core.enableAGC(GetXMLValue("checkBoxAGC") == "true");
+            _core.enableVAD(GetXMLValue("checkBoxVAD") == "true");
+            _core.enableCNG(GetXMLValue("checkBoxCNG") == "true");
+        }
+
+        /// <summary>
+        /// The audio settings dialog's default codecs: G729, G723.1, both G711 variants and GSM.
+        /// </summary>
+        void InitDefaultAudioCodecs()
+        {
+            _core.addAudioCodec(AUDIOCODEC_TYPE.G729);
+            _core.addAudioCodec(AUDIOCODEC_TYPE.G723);
+            _core.addAudioCodec(AUDIOCODEC_TYPE.PCMU);
+            _core.addAudioCodec(AUDIOCODEC_TYPE.PCMA);
+            _core.addAudioCodec(AUDIOCODEC_TYPE.GSM);
+        }
+
+        private void audioSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Form2 o = new Form2();
+            o.StartPosition = FormStartPosition.CenterScreen;
+            o.ShowDialog();
+        }
+
+        private void aboutStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("LORRIRIX " + Application.ProductVersion, "About LORRIRIX");
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            is_close = true;
+            this.Close();
+        }
+
         void BindNumberDetails()
         {
             string post_data = "username=" + Uri.EscapeDataString(this.TextBoxUserName.Text) + "&password=" + Uri.EscapeDataString(this.TextBoxPassword.Text) + "&scrt=YOUR_API_SECRET";
@@ -121,7 +411,7 @@ namespace LORRIRIX
                     gdHistory.Columns["img"].Width = 32;
 
                     DataGridViewImageColumn cbc = new DataGridViewImageColumn();
-                    Image image = Image.FromFile(Application.StartupPath + "\\delete.png");
+                    Image image = Image.FromFile(Path.Combine(Application.StartupPath, "delete.png"));
                     cbc.Image = image;
                     gdHistory.Columns.Add(cbc);
                     cbc.Name = "delete";
@@ -158,7 +448,7 @@ namespace LORRIRIX
 
                 objXMLwriter.WriteElementString("userName", ck_remember.Checked == true ? TextBoxUserName.Text.Trim() : "");
                 objXMLwriter.WriteElementString("password", ck_remember.Checked == true ? TextBoxPassword.Text.Trim() : "");
-                objXMLwriter.WriteElementString("transport", "false");
+                objXMLwriter.WriteElementString("transport", ch_TLS.Checked.ToString());
 
                 objXMLwriter.WriteEndElement();
 
@@ -248,7 +538,7 @@ namespace LORRIRIX
                 {
                     if (number.StartsWith("222"))
                     {
-                        Image image = Image.FromFile(Application.StartupPath + @"\radio-btn.png");
+                        Image image = Image.FromFile(Path.Combine(Application.StartupPath, "radio-btn.png"));
                         image = resizeImage(image, 35, 22);
                         if (image != null)
                         {
@@ -257,7 +547,7 @@ namespace LORRIRIX
                     }
                     else
                     {
-                        Image image = Image.FromFile(Application.StartupPath + @"\GS.png");
+                        Image image = Image.FromFile(Path.Combine(Application.StartupPath, "GS.png"));
                         image = resizeImage(image, 35, 22);
                         if (image != null)
                         {
@@ -301,7 +591,7 @@ namespace LORRIRIX
                                         string countryCode = node["code"].InnerText;
                                         if (countryCode == data)
                                         {
-                                            Image image = Image.FromFile(Application.StartupPath + @"\" + node["string"].InnerText + ".png");
+                                            Image image = Image.FromFile(Path.Combine(Application.StartupPath, node["string"].InnerText + ".png"));
                                             image = resizeImage(image, 35, 22);
                                             if (image != null)
                                             {
@@ -772,7 +1062,7 @@ namespace LORRIRIX
         {
             if (ButtonHold.Enabled && is_hold)
             {
-                Image image = Image.FromFile(Application.StartupPath + @"\hold_active.png");
+                Image image = Image.FromFile(Path.Combine(Application.StartupPath, "hold_active.png"));
                 this.ButtonHold.BackgroundImage = image;
             }
         }
@@ -781,7 +1071,7 @@ namespace LORRIRIX
         {
             if (ButtonHold.Enabled && is_mute)
             {
-                Image image = Image.FromFile(Application.StartupPath + @"\mute_active.png");
+                Image image = Image.FromFile(Path.Combine(Application.StartupPath, "mute_active.png"));
                 this.but_mute.BackgroundImage = image;
             }
         }
