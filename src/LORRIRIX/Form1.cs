@@ -88,8 +88,23 @@ namespace LORRIRIX
             CodesList.Sort(Comparer<string>.Create(delegate(string a, string b) { return b.Length - a.Length; }));
         }
 
+        /// <summary>
+        /// Makes every control's handle on the UI thread. The engine's callbacks reach controls
+        /// through Invoke, and under Mono an Invoke on a control with no handle yet runs on the
+        /// calling thread instead of the UI thread.
+        /// </summary>
+        static void createHandles(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                IntPtr handle = control.Handle;
+                createHandles(control);
+            }
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
+            createHandles(this);
             XmlDocument xml = new XmlDocument();
             xml.Load(newPath);
             XmlElement defaultusername = xml.SelectSingleNode("settings/login/defalitUserName") as XmlElement;
@@ -296,7 +311,7 @@ namespace LORRIRIX
 
         private void aboutStripMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("LORRIRIX " + Application.ProductVersion, "About LORRIRIX");
+            MessageBox.Show("LORRIRIX " + typeof(Form1).Assembly.GetName().Version, "About LORRIRIX");
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -347,7 +362,7 @@ namespace LORRIRIX
                             {
                                 if (responceArr[1] == "1")
                                 {
-                                    this.lnk_renew.ForeColor = Color.Red;
+                                    this.lnk_renew.LinkColor = Color.Red;
                                 }
                                 this.lnk_renew.Text = responceArr[2];
                             }));

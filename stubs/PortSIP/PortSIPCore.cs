@@ -163,7 +163,13 @@ namespace PortSIP
             send("INVITE " + callee + "@" + _sipServer + " codecs " + string.Join(",", _codecs)
                 + " AEC " + onOff(_aec) + " AGC " + onOff(_agc) + " VAD " + onOff(_vad) + " CNG " + onOff(_cng)
                 + " microphone " + _microphone + " speaker " + _speaker);
-            post(delegate() { _events.onInviteTrying(0, sessionId, _userName, callee); });
+            // As over a network, trying comes a moment after the INVITE, once the caller has
+            // stored the session id that call() returns.
+            post(delegate()
+            {
+                Thread.Sleep(100);
+                _events.onInviteTrying(0, sessionId, _userName, callee);
+            });
             return sessionId;
         }
 
