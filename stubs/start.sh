@@ -10,6 +10,8 @@ python3 "$here/provider/provider.py" "$port" &
 provider=$!
 trap 'kill $provider 2>/dev/null' EXIT
 export http_proxy=http://127.0.0.1:$port
-run=(mono "$here/../src/LORRIRIX/bin/Debug/net48/LORRIRIX.exe")
+# The program works from its own folder, as when it is started from its shortcut.
+cd "$here/../src/LORRIRIX/bin/Debug/net48" || exit 1
+run=(mono LORRIRIX.exe)
 [ -n "${DISPLAY:-}" ] || run=(xvfb-run -a -s "-screen 0 1024x768x24" "${run[@]}")
 "${run[@]}"

@@ -59,8 +59,19 @@ namespace LORRIRIX.Tests
             return exitCode;
         }
 
-        /// <summary>Runs a scenario in a new process with the given settings folder.</summary>
+        /// <summary>
+        /// Runs a scenario in a new process with the given settings folder; once more when the X
+        /// server refused it (an Xvfb that xvfb-run -a has just replaced can still do that).
+        /// </summary>
         public static void Run(string scenario, string config)
+        {
+            string errors = RunOnce(scenario, config);
+            if (errors != null && errors.Contains("Could not open display"))
+                errors = RunOnce(scenario, config);
+            Assert.True(errors == null, scenario + " failed:\n" + errors);
+        }
+
+        static string RunOnce(string scenario, string config)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "LORRIRIX.Tests.exe") + "\" " + scenario);
@@ -74,7 +85,7 @@ namespace LORRIRIX.Tests
                 System.Threading.Tasks.Task<string> errors = child.StandardError.ReadToEndAsync();
                 if (!child.WaitForExit(120000))
                     child.Kill();
-                Assert.True(child.HasExited && child.ExitCode == 0, scenario + " failed:\n" + errors.Result);
+                return child.HasExited && child.ExitCode == 0 ? null : errors.Result;
             }
         }
 

@@ -19,6 +19,7 @@ namespace LORRIRIX.Tests
         [Fact] public void RenewRechargeAndFullHistory_OpenTheProvidersPages() { Run("ProviderPages"); }
         [Fact] public void DialPad() { Run("DialPad"); }
         [Fact] public void PlaceCall() { Run("PlaceCall"); }
+        [Fact] public void CallClock_CarriesSecondsAndMinutes() { Run("CallClockCarries"); }
         [Fact] public void HangUp() { Run("HangUp"); }
         [Fact] public void IncomingCall() { Run("IncomingCall"); }
         [Fact] public void MissedCall() { Run("MissedCall"); }

@@ -171,6 +171,18 @@ namespace LORRIRIX.Tests
             Assert.Contains("<status>invite</status>", File.ReadAllText(Get<string>(form, "currentHistoryPath")));
         }
 
+        public static void CallClockCarries()
+        {
+            Form1 form = Start();
+            Label clock = Get<Label>(form, "lbl_timer");
+            clock.Text = "00:59:59";
+            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Assert.Equal("01:00:00", clock.Text);
+            clock.Text = "99:59:59";
+            Call(form, "timer1_Tick", null, EventArgs.Empty);
+            Assert.Equal("100:00:00", clock.Text);
+        }
+
         public static void HangUp()
         {
             Form1 form = LogIn("5550100", "secret", false);
