@@ -311,6 +311,7 @@ namespace LORRIRIX
                         {
                             this.panel_tabs.Visible = true;
                             Image img = Image.FromFile(Path.Combine(Application.StartupPath, "taps_active_calls.png"));
+                            this.panel_tabs.BackgroundImage?.Dispose();
                             this.panel_tabs.BackgroundImage = img;
                         }
                     ));
@@ -1300,7 +1301,7 @@ namespace LORRIRIX
                     XmlElement settingKey = doc.SelectSingleNode(string.Format("settings/login/password")) as XmlElement;
                     if (settingKey != null)
                     {
-                        TextBoxPassword.Text = settingKey.InnerText;
+                        TextBoxPassword.Text = unprotectPassword(settingKey.InnerText);
                     }
                     // "Remember" is ticked only when both the user name and a saved password are
                     // non-empty.
@@ -1336,7 +1337,7 @@ namespace LORRIRIX
 
         /// <summary>
         /// Sets each row's icon from its status, e.g. status "missed" loads missed.png from the
-        /// startup folder.
+        /// startup folder, once; later rows and binds share it.
         /// </summary>
         private void gdHistory_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
@@ -1349,7 +1350,12 @@ namespace LORRIRIX
                 {
                     myCell = this.gdHistory["status", i];
                     myImageCell = (DataGridViewImageCell)this.gdHistory["img", i];
-                    Image img = Image.FromFile(Path.Combine(Application.StartupPath, myCell.Value + ".png"));
+                    Image img;
+                    if (!statusImages.TryGetValue(myCell.Value.ToString(), out img))
+                    {
+                        img = Image.FromFile(Path.Combine(Application.StartupPath, myCell.Value + ".png"));
+                        statusImages[myCell.Value.ToString()] = img;
+                    }
                     myImageCell.Value = img;
                 }
             }

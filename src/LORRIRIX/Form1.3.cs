@@ -105,8 +105,9 @@ namespace LORRIRIX
         private void but_clear_MouseEnter(object sender, EventArgs e)
         {
             // FromFile loads the image from the program folder on every hover and throws if the
-            // file is absent.
+            // file is absent. The image it replaces is let go.
             System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "delete_num_hover.png"));
+            but_clear.BackgroundImage?.Dispose();
             but_clear.BackgroundImage = img;
             this.Cursor = System.Windows.Forms.Cursors.Hand;
         }
@@ -114,6 +115,7 @@ namespace LORRIRIX
         private void but_clear_MouseLeave(object sender, EventArgs e)
         {
             System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "delete_num.png"));
+            but_clear.BackgroundImage?.Dispose();
             but_clear.BackgroundImage = img;
             // Stopping here as well means dragging off the button while it is held stops the
             // deleting.

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,6 +29,7 @@ namespace LORRIRIX
         private string currentHistoryPath = "";
         private string setting_autoLogin = "";
         private string xmlCountryPath = "";
+        private Dictionary<string, Image> statusImages = new Dictionary<string, Image>();
 
         public Form1()
         {
@@ -207,6 +209,7 @@ namespace LORRIRIX
         void showCallPanel()
         {
             showTab(panel_call, btn_Call_Panel);
+            this.panel_tabs.BackgroundImage?.Dispose();
             this.panel_tabs.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "taps_active_calls.png"));
         }
 
@@ -443,6 +446,27 @@ namespace LORRIRIX
             }));
         }
 
+        /// <summary>
+        /// A remembered password is saved encrypted for the current user (DPAPI), not as plain
+        /// text. One saved as plain text before reads back as it is.
+        /// </summary>
+        static string protectPassword(string password)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        static string unprotectPassword(string saved)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return saved;
+            }
+        }
+
         void SaveAccountData()
         {
             currentNumberPath = System.IO.Path.Combine(AppData, "LORRIRIX/" + TextBoxUserName.Text.Trim());
@@ -462,7 +486,7 @@ namespace LORRIRIX
                 objXMLwriter.WriteStartElement("login");
 
                 objXMLwriter.WriteElementString("userName", ck_remember.Checked == true ? TextBoxUserName.Text.Trim() : "");
-                objXMLwriter.WriteElementString("password", ck_remember.Checked == true ? TextBoxPassword.Text.Trim() : "");
+                objXMLwriter.WriteElementString("password", ck_remember.Checked == true ? protectPassword(TextBoxPassword.Text.Trim()) : "");
                 objXMLwriter.WriteElementString("transport", ch_TLS.Checked.ToString());
 
                 objXMLwriter.WriteEndElement();
@@ -490,7 +514,7 @@ namespace LORRIRIX
                 XmlElement username = xml.SelectSingleNode(string.Format("settings/login/userName")) as XmlElement;
                 if (username != null) { username.InnerText = ck_remember.Checked == true ? TextBoxUserName.Text.Trim() : ""; }
                 XmlElement password = xml.SelectSingleNode(string.Format("settings/login/password")) as XmlElement;
-                if (password != null) { password.InnerText = ck_remember.Checked == true ? TextBoxPassword.Text.Trim() : ""; }
+                if (password != null) { password.InnerText = ck_remember.Checked == true ? protectPassword(TextBoxPassword.Text.Trim()) : ""; }
                 XmlElement transport = xml.SelectSingleNode(string.Format("settings/login/transport")) as XmlElement;
                 if (transport != null) { transport.InnerText = ch_TLS.Checked.ToString(); }
 
@@ -546,6 +570,7 @@ namespace LORRIRIX
 
         private void TextBoxPhoneNumber_TextChanged(object sender, EventArgs e)
         {
+            Image shownFlag = panel_flag.BackgroundImage;
             if (TextBoxPhoneNumber.Text != "")
             {
                 string number = TextBoxPhoneNumber.Text;
@@ -630,6 +655,11 @@ namespace LORRIRIX
             {
                 panel_flag.BackgroundImage = null;
             }
+            // The flag each keystroke replaces is let go.
+            if (shownFlag != null && shownFlag != panel_flag.BackgroundImage)
+            {
+                shownFlag.Dispose();
+            }
         }
 
         private static Image resizeImage(Image imgToResize, int newWidth, int newHiegth)
@@ -660,6 +690,8 @@ namespace LORRIRIX
 
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
+            // Every caller passes an image it has just loaded from file, so the file is let go here.
+            imgToResize.Dispose();
             return b;
         }
 
@@ -1080,14 +1112,22 @@ namespace LORRIRIX
                 Image image = Image.FromFile(Path.Combine(Application.StartupPath, "hold_active.png"));
                 this.ButtonHold.BackgroundImage = image;
             }
+            else
+            {
+                this.ButtonHold.BackgroundImage = null;
+            }
         }
 
         void active_inactive_mute()
         {
-            if (ButtonHold.Enabled && is_mute)
+            if (but_mute.Enabled && is_mute)
             {
                 Image image = Image.FromFile(Path.Combine(Application.StartupPath, "mute_active.png"));
                 this.but_mute.BackgroundImage = image;
+            }
+            else
+            {
+                this.but_mute.BackgroundImage = null;
             }
         }
 

@@ -19,6 +19,7 @@ namespace LORRIRIX
     {
 
         PortSIP.DeviceManager _deviceManager2;
+        bool _ownsDeviceManager2;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button button1;
@@ -68,7 +69,9 @@ namespace LORRIRIX
             this.newPath = System.IO.Path.Combine(newPath, "settings.xml");
 
             _deviceManager2 = new PortSIP.DeviceManager();
-            _deviceManager2.initialize();
+            // The dialog releases the device manager at closing only when it initialized it
+            // itself; the main window's manager is shared and stays.
+            _ownsDeviceManager2 = _deviceManager2.initialize();
 
             int iAudioInputCount = _deviceManager2.getAudioInputDeviceNums();
 
@@ -181,18 +184,18 @@ namespace LORRIRIX
                 // A device index is restored only when at least one device was listed, because
                 // setting SelectedIndex on an empty list throws. The stored value is a position in
                 // the enumeration order, not a device name. If devices are added or removed, it
-                // can select a different device, and an index past the end throws.
+                // can select a different device, and an index past the end is not restored.
                 if ((ComboBoxSpeakers != null) && (this.ComboBoxSpeakers.Items.Count > 0))
                 {
-                    if (ComboBoxSpeakers.InnerText != "")
+                    if (ComboBoxSpeakers.InnerText != "" && Int32.Parse(ComboBoxSpeakers.InnerText) < this.ComboBoxSpeakers.Items.Count)
                     {
                         this.ComboBoxSpeakers.SelectedIndex = Int32.Parse(ComboBoxSpeakers.InnerText);
                     }
                     else
                     {
-                        // An empty saved index falls back to the first device. That "0" is also
-                        // written into the document and kept by the Save at the end of the
-                        // constructor.
+                        // An empty or past-the-end saved index falls back to the first device.
+                        // That "0" is also written into the document and kept by the Save at the
+                        // end of the constructor.
                         this.ComboBoxSpeakers.SelectedIndex = 0;
                         ComboBoxSpeakers.InnerText = this.ComboBoxSpeakers.SelectedIndex.ToString();
                     }
@@ -212,6 +215,7 @@ namespace LORRIRIX
                         else
                         {
                             this.TrackBarSpeaker.Value = currentAudioOutputVol;
+                            TrackBarSpeaker.InnerText = this.TrackBarSpeaker.Value.ToString();
                         }
 
                     }
@@ -220,7 +224,7 @@ namespace LORRIRIX
                 XmlElement ComboBoxMicrophones = xd.SelectSingleNode(string.Format("settings/audio/ComboBoxMicrophones")) as XmlElement;
                 if ((ComboBoxMicrophones != null) && (this.ComboBoxMicrophones.Items.Count > 0))
                 {
-                    if (ComboBoxMicrophones.InnerText != "")
+                    if (ComboBoxMicrophones.InnerText != "" && Int32.Parse(ComboBoxMicrophones.InnerText) < this.ComboBoxMicrophones.Items.Count)
                     {
                         this.ComboBoxMicrophones.SelectedIndex = Int32.Parse(ComboBoxMicrophones.InnerText);
                     }
@@ -242,6 +246,7 @@ namespace LORRIRIX
                         else
                         {
                             this.TrackBarMicrophone.Value = currentAudioInputVol;
+                            TrackBarMicrophone.InnerText = this.TrackBarMicrophone.Value.ToString();
 
 
                         }
@@ -275,8 +280,8 @@ namespace LORRIRIX
                     this.checkBoxCNG.Checked = Boolean.Parse(checkBoxCNG.InnerText);
                 }
 
-                // This persists any empty device indexes filled in above. The other values are
-                // unchanged from the file.
+                // This persists any empty device indexes and volumes filled in above. The other
+                // values are unchanged from the file.
                 xd.Save(this.newPath);
             }
             
@@ -299,12 +304,17 @@ namespace LORRIRIX
         /// <summary>
         /// Reloads and saves the whole file on every call, so each change is on disk immediately.
         /// Only elements already present under settings/audio are updated. A missing element is
-        /// never created, so that setting is silently not stored. controlType must match a case
+        /// never created, so that setting is silently not stored, and with no file nothing is
+        /// saved, as in the constructor. controlType must match a case
         /// exactly ("checkbox", "combobox", "TrackBar"). Any other value leaves the node as it was,
         /// but the file is still saved.
         /// </summary>
         void UpdateAudio(object control, string controlName, string controlType)
         {
+            if (!File.Exists(this.newPath))
+            {
+                return;
+            }
             XmlDocument xd = new XmlDocument();
             xd.Load(this.newPath);
 
@@ -496,22 +506,31 @@ namespace LORRIRIX
             {
                 ButtonTestAudio.Text = "Stop Recording";
                 // "open new" creates an empty waveaudio recording under the alias "recsound".
-                // Later commands refer to that alias.
-                mciSendString("open new Type waveaudio Alias recsound", "", 0, 0);
-                mciSendString("record recsound", "", 0, 0);
+                // Later commands refer to that alias. When either fails, e.g. with no input device,
+                // nothing records and the button goes back.
+                if (mciSendString("open new Type waveaudio Alias recsound", "", 0, 0) != 0 || mciSendString("record recsound", "", 0, 0) != 0)
+                {
+                    mciSendString("close recsound", "", 0, 0);
+                    ButtonTestAudio.Text = "Speak to Test Audio";
+                }
             }
             else if (ButtonTestAudio.Text == "Stop Recording")
             {
                 // The recording must be saved before "close", because closing discards the unsaved
-                // buffer.
-                String path = string.Format("save recsound {0}", "c:\\record.wav");
-                mciSendString(path, "", 0, 0);
+                // buffer. It goes to the user's temporary folder, which the user may write to, and
+                // is played back only when it was saved.
+                string recordPath = Path.Combine(Path.GetTempPath(), "record.wav");
+                String path = string.Format("save recsound \"{0}\"", recordPath);
+                int saved = mciSendString(path, "", 0, 0);
                 mciSendString("close recsound", "", 0, 0);
                 System.Media.SoundPlayer player = new System.Media.SoundPlayer();
-                player.SoundLocation = "c:\\record.wav";
+                player.SoundLocation = recordPath;
                 // SoundPlayer.Play returns at once and plays on another thread, so the button
                 // resets while playback continues.
-                player.Play();
+                if (saved == 0)
+                {
+                    player.Play();
+                }
                 ButtonTestAudio.Text = "Speak to Test Audio";
             }
         }
@@ -519,6 +538,12 @@ namespace LORRIRIX
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
             this._deviceManager2.stopAudioPlayLoopbackTest();
+            // A recording still going when the dialog closes is closed with it.
+            mciSendString("close recsound", "", 0, 0);
+            if (_ownsDeviceManager2)
+            {
+                this._deviceManager2.unInitialize();
+            }
             ButtonTestAudio.Text = "Speak to Test Audio";
         }
 

@@ -12,10 +12,8 @@ namespace PortSIP
         private static IntPtr _deviceManagerHandle;
         	public DeviceManager()
         	{
-                // Constructing any instance sets the shared handle back to zero without calling
-                // Device_unInitialize, so later calls on every instance act as if the manager was
-                // never initialized.
-                _deviceManagerHandle = IntPtr.Zero;
+                // The shared handle is kept, so a new instance uses the manager that another
+                // instance initialized.
         	}
 
             public bool initialize()
@@ -224,7 +222,7 @@ namespace PortSIP
                 if (_deviceManagerHandle == IntPtr.Zero)
                     return false;
 
-                return PortSIP_NativeMethods.Device_getLocalIP(_deviceManagerHandle, index, ip, ipLength);
+                return PortSIP_NativeMethods.Device_getLocalIP6(_deviceManagerHandle, index, ip, ipLength);
             }
 
             public void getVersion(out int majorVersion, out int minorVersion)

@@ -57,6 +57,7 @@ namespace PortSIP
         public static void Device_startAudioPlayLoopbackTest(IntPtr handle, int inputDeviceID, int outputDeviceId) { }
         public static void Device_stopAudioPlayLoopbackTest(IntPtr handle) { }
         public static bool Device_getLocalIP(IntPtr handle, int index, StringBuilder ip, int ipLength) { return false; }
+        public static bool Device_getLocalIP6(IntPtr handle, int index, StringBuilder ip, int ipLength) { return false; }
 
         public static void Device_getVersion(IntPtr handle, out int majorVersion, out int minorVersion)
         {

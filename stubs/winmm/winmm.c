@@ -1,7 +1,7 @@
 /* Stand-in for Windows' winmm mciSendStringA (there is no sound card here). It knows the
  * commands of a waveaudio recording: "open new ... Alias <a>", "record <a>", "save <a> <path>"
  * and "close <a>". The recording is silence, as long as it ran, saved as a .wav at the path
- * exactly as given. Built as libwinmm.so and mapped for Mono with a dllmap. */
+ * as given, bare or in double quotes. Built as libwinmm.so and mapped for Mono with a dllmap. */
 #include <stdio.h>
 #include <string.h>
 #include <strings.h>
@@ -25,7 +25,11 @@ static void put16(FILE *f, uint16_t v) { fwrite(&v, 2, 1, f); }
 static int save_silence(const char *path, double seconds)
 {
     uint32_t samples = (uint32_t)(seconds * RATE), i;
-    FILE *f = fopen(path, "wb");
+    char unquoted[1024];
+    FILE *f;
+    if (path[0] == '"' && sscanf(path, "\"%1023[^\"]\"", unquoted) == 1)
+        path = unquoted;
+    f = fopen(path, "wb");
     if (!f)
         return 1;
     fwrite("RIFF", 1, 4, f); put32(f, 36 + samples * 2); fwrite("WAVEfmt ", 1, 8, f);

@@ -37,6 +37,10 @@ namespace LORRIRIX.Tests
             Assert.Equal("secret", Get<TextBox>(form, "TextBoxPassword").Text);
             Assert.True(Get<CheckBox>(form, "ck_remember").Checked);
             Assert.True(Get<Panel>(form, "panel_login").Visible);
+            Assert.DoesNotContain("secret", Settings("5550100"));
+            Click(form, "Button1");
+            WaitFor(() => Get<Panel>(form, "panel_call").Visible, "the login with the saved password");
+            Assert.DoesNotContain("secret", Settings("5550100"));
         }
 
         public static void LogInWrongThenRight()
@@ -262,6 +266,12 @@ namespace LORRIRIX.Tests
         public static void VolumeSliders()
         {
             Form1 form = LogIn("5550100", "secret", false);
+            // The audio dialog shares the window's device manager and leaves it working.
+            using (Form2 settings = new Form2())
+            {
+                settings.Show();
+                settings.Close();
+            }
             Get<TrackBar>(form, "TrackBarSpeaker").Value = 30000;
             Get<TrackBar>(form, "TrackBarMicrophone").Value = 45000;
             Assert.Contains("<TrackBarSpeaker>30000</TrackBarSpeaker>", Settings(null));
@@ -321,7 +331,13 @@ namespace LORRIRIX.Tests
 
         public static void AudioSettings()
         {
+            // With no settings file yet, a change is not saved and does not fail.
+            using (Form2 settings = new Form2())
+                Get<CheckBox>(settings, "checkBoxVAD").Checked = true;
             Form1 form = LogIn("5550100", "secret", false);
+            // A saved speaker past the end of the list falls back to the first one.
+            string path = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "LORRIRIX", "settings.xml");
+            File.WriteAllText(path, Settings(null).Replace("<ComboBoxSpeakers>0<", "<ComboBoxSpeakers>5<"));
             using (Form2 settings = new Form2())
             {
                 Assert.Equal("Stand-in speaker", Get<ComboBox>(settings, "ComboBoxSpeakers").Text);
@@ -340,6 +356,8 @@ namespace LORRIRIX.Tests
 
         public static void TestAudio()
         {
+            string record = Path.Combine(Path.GetTempPath(), "record.wav");
+            File.Delete(record);
             using (Form2 settings = new Form2())
             {
                 settings.Show();
@@ -349,7 +367,7 @@ namespace LORRIRIX.Tests
                 System.Threading.Thread.Sleep(500);
                 test.PerformClick();
                 Assert.Equal("Speak to Test Audio", test.Text);
-                Assert.True(new FileInfo("c:\\record.wav").Length > 44 + 5000);
+                Assert.True(new FileInfo(record).Length > 44 + 5000);
             }
         }
 
