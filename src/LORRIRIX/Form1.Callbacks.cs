@@ -214,13 +214,13 @@ namespace LORRIRIX
         {
             bool existIdleLine = false;
             // Find an idle line for the new coming call
-            if (_CallSessions[1].getSessionState() == false
-                    && _CallSessions[1].getRecvCalState() == false)
+            if (_CallSessions[LINE_BASE].getSessionState() == false
+                    && _CallSessions[LINE_BASE].getRecvCalState() == false)
             {
                 existIdleLine = true;
                 // The line is marked as receiving before the session id is stored. A second invite
                 // arriving meanwhile then finds it taken.
-                _CallSessions[1].setRecvCallState(true);
+                _CallSessions[LINE_BASE].setRecvCallState(true);
             }
 
             if (!existIdleLine) // All line in busy, response 486 Busy Here.
@@ -232,7 +232,7 @@ namespace LORRIRIX
                 return 0;
             }
 
-            _CallSessions[1].setSessionId(sessionId);
+            _CallSessions[LINE_BASE].setSessionId(sessionId);
 
             CallerNameStr = "";
             CallerNumberStr = "";
@@ -353,7 +353,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -389,7 +389,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -438,7 +438,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -497,7 +497,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -563,7 +563,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -627,7 +627,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -685,7 +685,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -708,7 +708,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -730,7 +730,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -751,7 +751,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -772,7 +772,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -793,7 +793,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -815,7 +815,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -841,7 +841,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -935,7 +935,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -994,7 +994,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -1015,7 +1015,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -1037,7 +1037,7 @@ namespace LORRIRIX
         {
             int findPos = 0;
             bool bFind = false;
-            for (findPos = 1; findPos < 9; ++findPos)
+            for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
             {
                 if (_CallSessions[findPos].getSessionId() == sessionId)
                 {
@@ -1080,7 +1080,7 @@ namespace LORRIRIX
             int findPos = 0;
             if (sessionId != 0)
             {
-                for (findPos = 1; findPos < 9; ++findPos)
+                for (findPos = LINE_BASE; findPos < MAX_LINES; ++findPos)
                 {
                     if (_CallSessions[findPos].getSessionId() == sessionId)
                     {
