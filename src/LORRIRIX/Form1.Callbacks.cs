@@ -103,8 +103,7 @@ namespace LORRIRIX
                     }
                 ));
 
-            MethodInvoker mi = new MethodInvoker(showCallPanel);
-            this.Invoke(mi);
+            this.Invoke(new MethodInvoker(showCallPanel));
             this._SIPLogined = true;
 
             // The sliders start from the saved volumes; the number details are fetched now and
@@ -225,16 +224,14 @@ namespace LORRIRIX
 
             if (!existIdleLine) // All line in busy, response 486 Busy Here.
             {
-                string busyMessage = "Busy here";
                 // The line is busy with an active or pending call, so the new invite is refused
                 // with 486 and nothing on screen changes.
-                _core.rejectCall(sessionId, 486, busyMessage);
+                _core.rejectCall(sessionId, 486, "Busy here");
                 return 0;
             }
 
             _CallSessions[LINE_BASE].setSessionId(sessionId);
 
-            CallerNameStr = "";
             CallerNumberStr = "";
             CallerNameStr = callerDisplayName;
             // Only the part before '@' is kept, e.g. "1001@host" gives "1001". A caller without
@@ -247,10 +244,7 @@ namespace LORRIRIX
             }
 
             // Because here is call back function, we needs use Invoke(Delegate).
-            string strCallStatus = String.Empty;
-            String strMessage = String.Empty;
-
-            strCallStatus = "Call from ";
+            string strCallStatus = "Call from ";
             strCallStatus += callerDisplayName;
             strCallStatus += " (";
             strCallStatus += CallerNumberStr;
@@ -456,12 +450,10 @@ namespace LORRIRIX
             // Marking the line as in session makes onInviteIncoming reject further invites with
             // 486 while this call lasts.
             _CallSessions[findPos].setSessionState(true);
-            String strMessage = "Call established";
-
             this.lbl_status_log.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        lbl_status_log.Text = strMessage;
+                        lbl_status_log.Text = "Call established";
                     }
                 ));
 
@@ -583,12 +575,10 @@ namespace LORRIRIX
 
             this.Player.Stop();
 
-            String strMessage = "Call closed";
-
             this.lbl_status_log.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        lbl_status_log.Text = strMessage;
+                        lbl_status_log.Text = "Call closed";
                     }
                 ));
 
@@ -641,13 +631,10 @@ namespace LORRIRIX
                 return 0;
             }
 
-            String strMessage = "Call is updated";
-
-
             this.lbl_status_log.Invoke(new MethodInvoker(
                     delegate()
                     {
-                        lbl_status_log.Text = strMessage;
+                        lbl_status_log.Text = "Call is updated";
                     }
                 ));
 
@@ -1127,16 +1114,14 @@ namespace LORRIRIX
                 this.ch_TLS.Visible = true;
                 panel_advance.Height = 109;
 
-                Image img = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings2.png"));
-                this.panel_advance.BackgroundImage = img;
+                this.panel_advance.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings2.png"));
             }
             else
             {
                 this.ch_TLS.Visible = false;
                 panel_advance.Height = 72;
 
-                Image img = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings.png"));
-                this.panel_advance.BackgroundImage = img;
+                this.panel_advance.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "login_settings.png"));
             }
         }
 

@@ -670,8 +670,8 @@ namespace LORRIRIX
             float nPercentW = 0;
             float nPercentH = 0;
 
-            nPercentW = ((float)newWidth / (float)sourceWidth);
-            nPercentH = ((float)newHiegth / (float)sourceHeight);
+            nPercentW = ((float)newWidth / sourceWidth);
+            nPercentH = ((float)newHiegth / sourceHeight);
             if (nPercentH < nPercentW)
             {
                 nPercent = nPercentH;
@@ -888,8 +888,7 @@ namespace LORRIRIX
                     _CallSessions[_CurrentlyLine].setSessionId(sessionId);
                     _CallSessions[_CurrentlyLine].setSessionState(true);
 
-                    String state = "Calling";
-                    this.lbl_status_log.Text = state + " " + TextBoxPhoneNumber.Text + " ...";
+                    this.lbl_status_log.Text = "Calling " + TextBoxPhoneNumber.Text + " ...";
                     logInHistory("invite", TextBoxPhoneNumber.Text, "");
                     BindHistoryGrid();
                 }
@@ -904,8 +903,7 @@ namespace LORRIRIX
 
                 if (_core.answerCall(_CallSessions[_CurrentlyLine].getSessionId()))
                 {
-                    String state = "Call established";
-                    this.lbl_status_log.Text = state;
+                    this.lbl_status_log.Text = "Call established";
                     lbl_timer.Visible = true;
                     lbl_timer.Text = "00:00:00";
                     timer1.Enabled = true;
@@ -915,8 +913,7 @@ namespace LORRIRIX
                 {
                     _CallSessions[_CurrentlyLine].reset();
 
-                    String state = "Answer call failed!";
-                    this.lbl_status_log.Text = state;
+                    this.lbl_status_log.Text = "Answer call failed!";
                 }
                 logInHistory("incoming", CallerNumberStr, CallerNameStr);
                 BindHistoryGrid();
@@ -1019,12 +1016,10 @@ namespace LORRIRIX
 
             if (_CallSessions[_CurrentlyLine].getRecvCalState())
             {
-                String reason = "Busy here";
-                _core.rejectCall(_CallSessions[_CurrentlyLine].getSessionId(), 486, reason);
+                _core.rejectCall(_CallSessions[_CurrentlyLine].getSessionId(), 486, "Busy here");
                 _CallSessions[_CurrentlyLine].reset();
 
-                String state = "Rejected call";
-                this.lbl_status_log.Text = state;
+                this.lbl_status_log.Text = "Rejected call";
                 logInHistory("incoming", CallerNumberStr, CallerNameStr);
                 BindHistoryGrid();
                 return;
@@ -1034,8 +1029,7 @@ namespace LORRIRIX
                 _core.terminateCall(_CallSessions[_CurrentlyLine].getSessionId());
                 _CallSessions[_CurrentlyLine].reset();
                 Player.Stop();
-                String state = "Hang up";
-                this.lbl_status_log.Text = state;
+                this.lbl_status_log.Text = "Hang up";
                 is_hold = false;
                 is_mute = false;
                 this.EnabelHold(false);
@@ -1075,8 +1069,7 @@ namespace LORRIRIX
                     _core.hold(_CallSessions[_CurrentlyLine].getSessionId());
                     _CallSessions[_CurrentlyLine].setHoldState(true);
 
-                    String state = "hold";
-                    this.lbl_status_log.Text = state;
+                    this.lbl_status_log.Text = "hold";
                 }
                 else
                 {
@@ -1098,8 +1091,7 @@ namespace LORRIRIX
                     _core.unHold(_CallSessions[_CurrentlyLine].getSessionId());
                     _CallSessions[_CurrentlyLine].setHoldState(false);
 
-                    String state = "Un-Hold";
-                    this.lbl_status_log.Text = state;
+                    this.lbl_status_log.Text = "Un-Hold";
                 }
             }
             setPhoneNumberFocuse();
@@ -1109,8 +1101,7 @@ namespace LORRIRIX
         {
             if (ButtonHold.Enabled && is_hold)
             {
-                Image image = Image.FromFile(Path.Combine(Application.StartupPath, "hold_active.png"));
-                this.ButtonHold.BackgroundImage = image;
+                this.ButtonHold.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "hold_active.png"));
             }
             else
             {
@@ -1122,8 +1113,7 @@ namespace LORRIRIX
         {
             if (but_mute.Enabled && is_mute)
             {
-                Image image = Image.FromFile(Path.Combine(Application.StartupPath, "mute_active.png"));
-                this.but_mute.BackgroundImage = image;
+                this.but_mute.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "mute_active.png"));
             }
             else
             {
