@@ -410,9 +410,9 @@ namespace LORRIRIX
             this.gdHistory.Invoke(new MethodInvoker(delegate
             {
                 this.gdHistory.Columns.Clear();
-                DataGridViewImageColumn ii = new DataGridViewImageColumn();
-                ii.Name = "img";
-                this.gdHistory.Columns.Insert(0, ii);
+                DataGridViewImageColumn imageColumn = new DataGridViewImageColumn();
+                imageColumn.Name = "img";
+                this.gdHistory.Columns.Insert(0, imageColumn);
                 DataSet ds = new DataSet("history");
                 ds.ReadXml(currentHistoryPath);
                 if (ds.Tables[0].Columns.Count > 1)
@@ -428,11 +428,11 @@ namespace LORRIRIX
                     gdHistory.Columns["name"].DefaultCellStyle.Font = new Font("Verdana", 8);
                     gdHistory.Columns["img"].Width = 32;
 
-                    DataGridViewImageColumn cbc = new DataGridViewImageColumn();
+                    DataGridViewImageColumn deleteColumn = new DataGridViewImageColumn();
                     Image image = Image.FromFile(Path.Combine(Application.StartupPath, "delete.png"));
-                    cbc.Image = image;
-                    gdHistory.Columns.Add(cbc);
-                    cbc.Name = "delete";
+                    deleteColumn.Image = image;
+                    gdHistory.Columns.Add(deleteColumn);
+                    deleteColumn.Name = "delete";
                     gdHistory.Columns["delete"].Width = 25;
                     btn_DeleteAllHistory.Visible = true;
                     lbl_NoHistory.Visible = false;
@@ -662,7 +662,7 @@ namespace LORRIRIX
             }
         }
 
-        private static Image resizeImage(Image imgToResize, int newWidth, int newHiegth)
+        private static Image resizeImage(Image imgToResize, int newWidth, int newHeight)
         {
             int sourceWidth = imgToResize.Width;
             int sourceHeight = imgToResize.Height;
@@ -671,7 +671,7 @@ namespace LORRIRIX
             float nPercentH = 0;
 
             nPercentW = ((float)newWidth / sourceWidth);
-            nPercentH = ((float)newHiegth / sourceHeight);
+            nPercentH = ((float)newHeight / sourceHeight);
             if (nPercentH < nPercentW)
             {
                 nPercent = nPercentH;

@@ -18,8 +18,8 @@ namespace LORRIRIX
     public class Form2 : System.Windows.Forms.Form
     {
 
-        PortSIP.DeviceManager _deviceManager2;
-        bool _ownsDeviceManager2;
+        PortSIP.DeviceManager _deviceManager;
+        bool _ownsDeviceManager;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button button1;
@@ -68,12 +68,12 @@ namespace LORRIRIX
             this.newPath = System.IO.Path.Combine(AppData, "LORRIRIX");
             this.newPath = System.IO.Path.Combine(newPath, "settings.xml");
 
-            _deviceManager2 = new PortSIP.DeviceManager();
+            _deviceManager = new PortSIP.DeviceManager();
             // The dialog releases the device manager at closing only when it initialized it
             // itself; the main window's manager is shared and stays.
-            _ownsDeviceManager2 = _deviceManager2.initialize();
+            _ownsDeviceManager = _deviceManager.initialize();
 
-            int iAudioInputCount = _deviceManager2.getAudioInputDeviceNums();
+            int iAudioInputCount = _deviceManager.getAudioInputDeviceNums();
 
             for (int i = 0; i < iAudioInputCount; ++i)
             {
@@ -81,27 +81,27 @@ namespace LORRIRIX
                 // Growing Length makes sure the builder has room for the 1024 characters the
                 // native call is told it may write.
                 soundcardname.Length = 1024;
-                _deviceManager2.getAudioInputDeviceName(i, soundcardname, 1024);
+                _deviceManager.getAudioInputDeviceName(i, soundcardname, 1024);
                 ComboBoxMicrophones.Items.Add(soundcardname.ToString());
                 soundcardname.Length = 0;
             }
 
 
 
-            int iOutputCount = _deviceManager2.getAudioOutputDeviceNums();
+            int iOutputCount = _deviceManager.getAudioOutputDeviceNums();
             for (int i = 0; i < iOutputCount; ++i)
             {
                 StringBuilder soundcardname = new StringBuilder();
                 soundcardname.Length = 1024;
-                _deviceManager2.getAudioOutputDeviceName(i, soundcardname, 1024);
+                _deviceManager.getAudioOutputDeviceName(i, soundcardname, 1024);
                 ComboBoxSpeakers.Items.Add(soundcardname.ToString());
                 soundcardname.Length = 0;
             }
 
             // These volumes are only a fallback, used when a saved trackbar value is present but
             // empty.
-            int currentAudioOutputVol = _deviceManager2.getAudioOutputVolume(ComboBoxSpeakers.SelectedIndex);
-            int currentAudioInputVol = _deviceManager2.getAudioInputVolume(ComboBoxMicrophones.SelectedIndex);
+            int currentAudioOutputVol = _deviceManager.getAudioOutputVolume(ComboBoxSpeakers.SelectedIndex);
+            int currentAudioInputVol = _deviceManager.getAudioInputVolume(ComboBoxMicrophones.SelectedIndex);
 
             // With no file, the controls keep their designer defaults and nothing is written. The
             // defaults are G729, G723.1, both G711 variants, GSM, AEC and AGC checked.
@@ -456,14 +456,14 @@ namespace LORRIRIX
         private void TrackBarSpeaker_ValueChanged(object sender, System.EventArgs e)
         {
             UpdateAudio(sender, "TrackBarSpeaker", "TrackBar");
-            this._deviceManager2.setAudioOutputVolume(ComboBoxSpeakers.SelectedIndex, TrackBarSpeaker.Value);
+            this._deviceManager.setAudioOutputVolume(ComboBoxSpeakers.SelectedIndex, TrackBarSpeaker.Value);
         }
 
 
         private void TrackBarMicrophone_ValueChanged(object sender, System.EventArgs e)
         {
             UpdateAudio(sender, "TrackBarMicrophone", "TrackBar");
-            this._deviceManager2.setAudioInputVolume(ComboBoxMicrophones.SelectedIndex, TrackBarMicrophone.Value);
+            this._deviceManager.setAudioInputVolume(ComboBoxMicrophones.SelectedIndex, TrackBarMicrophone.Value);
 
         }
 
@@ -537,12 +537,12 @@ namespace LORRIRIX
 
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this._deviceManager2.stopAudioPlayLoopbackTest();
+            this._deviceManager.stopAudioPlayLoopbackTest();
             // A recording still going when the dialog closes is closed with it.
             mciSendString("close recsound", "", 0, 0);
-            if (_ownsDeviceManager2)
+            if (_ownsDeviceManager)
             {
-                this._deviceManager2.unInitialize();
+                this._deviceManager.unInitialize();
             }
             ButtonTestAudio.Text = "Speak to Test Audio";
         }
