@@ -5,7 +5,7 @@ using Xunit;
 namespace LORRIRIX.Tests
 {
     /// <summary>
-    /// One test a job (shared/JOBS.md), each a scenario run as the program runs.
+    /// One test a job, each a scenario run as the program runs.
     /// </summary>
     public class JobTests
     {
