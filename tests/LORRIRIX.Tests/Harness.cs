@@ -80,6 +80,9 @@ namespace LORRIRIX.Tests
             start.WorkingDirectory = config;
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
             start.EnvironmentVariables["http_proxy"] = Provider.Url;
+            // The program's sounds go to the stand-in sound card (stubs/alsa), as stubs/start.sh does
+            // where there is no card; without one, Mono's SoundPlayer never ends a sound.
+            start.EnvironmentVariables["ALSA_CONFIG_PATH"] = "/usr/share/alsa/alsa.conf:" + Path.Combine(dir, "alsa", "asound.conf");
             using (Process child = Process.Start(start))
             {
                 System.Threading.Tasks.Task<string> errors = child.StandardError.ReadToEndAsync();
@@ -126,6 +129,13 @@ namespace LORRIRIX.Tests
 
         public static void Click(Form form, string button)
         {
+            // As a user's, a click comes once the sound before it has loaded: Mono's SoundPlayer
+            // loads on a pool thread, and two loads at once on the one player fail.
+            if (form is Form1)
+            {
+                System.Media.SoundPlayer player = Get<System.Media.SoundPlayer>(form, "Player");
+                WaitFor(() => player.SoundLocation == "" || player.IsLoadCompleted, "the sound to load");
+            }
             Get<Button>(form, button).PerformClick();
             Application.DoEvents();
         }

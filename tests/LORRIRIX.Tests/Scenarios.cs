@@ -281,7 +281,7 @@ namespace LORRIRIX.Tests
             Assert.Equal(45000, Call(devices, "getAudioInputVolume", 0));
             form.Hide();
             form = LogIn("5550100", "secret", false);
-            Assert.Equal(30000, Get<TrackBar>(form, "TrackBarSpeaker").Value);
+            WaitFor(() => Get<TrackBar>(form, "TrackBarSpeaker").Value == 30000, "the saved speaker volume");
         }
 
         public static void HistoryTab()
