@@ -559,6 +559,7 @@ namespace LORRIRIX
             }
             try
             {
+                Player.Stop();
                 Player.SoundLocation = path;
                 Player.Play();
             }
